@@ -1,0 +1,91 @@
+using System;
+using System.Collections.Generic;
+using torneTec.AttributeManagement;
+using torneTec.ModelDesk.Commands;
+using torneTec.XGrid;
+using torneTec.XGrid.Command;
+using torneTec.ModelDesk.Util;
+using System.Windows.Forms;
+using MotionDeskLibraryBrowser;
+
+namespace torneTec.MotionDesk.SceneEditor
+{
+    /// <summary>
+    /// Undo step for deleted scene objects: the mirror of InsertCommand, so redo deletes the stored
+    /// sets and undo reinserts them.
+    /// </summary>
+    class DeleteCommand : ICommand
+    {
+
+        private IAttributeManager attMgr;
+        public int level;
+
+        public Dictionary<AttributeSet, int> dicCommandAttributeSet { get; set; }
+        private torneTec.Common.ServiceProvider.ServiceProvider serviceProvider = new Common.ServiceProvider.ServiceProvider();
+
+        public DeleteCommand(Dictionary<AttributeSet, int> dicCmdAttrSet, int undoLevel)
+        {
+            try
+            {
+                // The dictionary is stored as given, so changes the caller makes later to it also
+                // change what undo and redo act on.
+                dicCommandAttributeSet = dicCmdAttrSet;
+                attMgr = serviceProvider.GetService(typeof(IAttributeManager).GUID) as IAttributeManager;
+                level = undoLevel;
+            }
+            catch (Exception ex)
+            {
+            }
+        }
+
+        #region ICommand Members
+
+        public void Execute()
+        {
+            try
+            {
+                foreach (KeyValuePair<AttributeSet, int> kvp in dicCommandAttributeSet)
+                {
+                    UndoRedo.DeletingObjectWhenUndoRedoOperation(kvp.Key);
+                }
+            }
+            catch (Exception ex)
+            {
+            }
+        }
+
+        public void UnExecute()
+        {
+            try
+            {   
+                // Reinsertion needs the attribute manager obtained at construction; an exception
+                // in any one set stops the remaining sets from being restored.
+                foreach (KeyValuePair<AttributeSet, int> kvp in dicCommandAttributeSet)
+                {
+                    UndoRedo.InsertingObjectWhenUndoRedoOperation(kvp.Key, attMgr);
+                }
+            }
+            catch (Exception ex)
+            {
+            }            
+        }
+
+        /// <summary>
+        /// The level is returned unchanged; -1 would only come from the catch branch, which a field
+        /// read does not reach.
+        /// </summary>
+        public int GetLevel()
+        {
+            try
+            {
+                return level;
+            }
+            catch (Exception ex)
+            {
+                return -1;
+            }
+        }
+
+        #endregion
+    }
+}
