@@ -44,7 +44,7 @@ namespace torneTec.MotionDesk.SceneEditor
 
         private String droppedObjectFilePath = String.Empty;
 
-        private LibraryConfigurationProvider libraryConfig = new LibraryConfigurationProvider();
+        private torneTec.LibraryConfigurationProvider.LibraryConfigurationProvider libraryConfig = new torneTec.LibraryConfigurationProvider.LibraryConfigurationProvider();
 
         private ContextMenuStrip MnuCreateAsAttribute;
         private ToolStripMenuItem toolStripMnuStatic;

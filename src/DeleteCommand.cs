@@ -1,12 +1,7 @@
 using System;
 using System.Collections.Generic;
 using torneTec.AttributeManagement;
-using torneTec.ModelDesk.Commands;
-using torneTec.XGrid;
-using torneTec.XGrid.Command;
-using torneTec.ModelDesk.Util;
 using System.Windows.Forms;
-using MotionDeskLibraryBrowser;
 
 namespace torneTec.MotionDesk.SceneEditor
 {

@@ -3,39 +3,20 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using torneTec.AttributeManagement;
-using torneTec.Common.MessageHandling;
-using torneTec.Attributes;
 using torneTec.LibraryBrowser;
-using torneTec.OperationManagement;
 using torneTec.Common.ServiceProvider;
-using TranslucentExplorerBar;
 using torneTec.XDeskFrameLib2;
-using torneTec.DataTypes.XGrid;
 using System.Reflection;
-using torneTec.Common.UI.PropertyGrid;
 using System.Drawing.Design;
 using System.Drawing.Drawing2D;
 using System.ComponentModel;
-using torneTec.Common.UI.TypeConverters;
-using torneTec.MotionDesk.SceneEditor.XFormControls;
 using System.Collections;
 using System.Collections.Generic;
-using torneTec.Common.UI.Button;
-using System.Windows.Resources;
-using torneTec.Common.UI.ToolTip;
 using System.Runtime.InteropServices.ComTypes;
-using torneTec.Common.UI.DockableView;
 using torneTec.Common.MessageHandler;
-using torneTec.Common.MsgWrapper;
 using torneTec.MotionDesk.SceneEditor.Resource;
 using torneTec.MotionDesk.SceneEditor.Views;
-using torneTec.LibConfigProviderInterface;
 using System.Diagnostics;
-using torneTec.Common.LibraryBrowser;
-using torneTec.BackEndCommon;
-using torneTec.MotionDesk.SceneEditor.AddonsManager;
-using torneTec.MotionDesk.SceneEditor.Sets;
-using torneTec.MotionDesk.SceneEditor.BackEndRequester;
 
 /// <summary>
 /// This global ToolID has the same name and values as the COM-visible ToolID in the SceneEditor
@@ -127,6 +108,88 @@ namespace torneTec.MotionDesk.SceneEditor
         /// Action Update.
         /// </summary>
         Update = 3
+    }
+
+    /// <summary>
+    /// The renderer's views, as passed in its view3d arguments.
+    /// </summary>
+    public enum ViewName
+    {
+        /// <summary>
+        /// The 2D overview.
+        /// </summary>
+        View2D = 0,
+        /// <summary>
+        /// The 3D view.
+        /// </summary>
+        View3D = 1
+    }
+
+    /// <summary>
+    /// Scene load state reported by the renderer.
+    /// </summary>
+    public enum SceneLoaded
+    {
+        /// <summary>
+        /// No scene is loaded.
+        /// </summary>
+        No = 0
+    }
+
+    /// <summary>
+    /// Values of the mouse move flag of the views.
+    /// </summary>
+    public enum MouseMoveStatus
+    {
+        /// <summary>
+        /// The mouse was not dragged.
+        /// </summary>
+        False = 0
+    }
+
+    /// <summary>
+    /// Hit types returned by the renderer's QueryObject.
+    /// </summary>
+    public enum SelectableSceneObjectType
+    {
+        /// <summary>
+        /// Nothing was hit.
+        /// </summary>
+        Nulltype = -1,
+        /// <summary>
+        /// The transform manipulator of a selected node was hit.
+        /// </summary>
+        Node = 5
+    }
+
+    /// <summary>
+    /// Kinds of scene object a hit in the 2D view can give.
+    /// </summary>
+    public enum ObjectTypes
+    {
+        /// <summary>
+        /// No object.
+        /// </summary>
+        NotAnObject = 0,
+        /// <summary>
+        /// A node.
+        /// </summary>
+        Node = 1,
+        /// <summary>
+        /// A marker.
+        /// </summary>
+        Marker = 2
+    }
+
+    /// <summary>
+    /// Undo levels of the operations the host reports to the editor.
+    /// </summary>
+    public enum SceneEditorOpeartions
+    {
+        /// <summary>
+        /// A delete made by the host, undone on its own.
+        /// </summary>
+        Delete = 1
     }
 
     /// <summary>
@@ -809,7 +872,7 @@ namespace torneTec.MotionDeskDefinitionsLib
     /// <summary>
     /// Interface for calling the help methods.
     /// </summary>
-    [ComImport, TypeIdentifier, InterfaceType(ComInterfaceType.InterfaceIsIUnknown), Guid("F4081BD6-7D83-4BFF-9487-45869EC18C3A")]
+    [ComImport, InterfaceType(ComInterfaceType.InterfaceIsIUnknown), Guid("F4081BD6-7D83-4BFF-9487-45869EC18C3A")]
     public interface IDisplayHelp
     {
         /// <summary>
@@ -822,7 +885,7 @@ namespace torneTec.MotionDeskDefinitionsLib
     /// <summary>
     /// Definition of ISceneEditorCOMVisualization
     /// </summary>
-    [TypeIdentifier, Guid("A45D3E72-D39C-4D75-9093-6F5CC15848E4"), ComImport]
+    [Guid("A45D3E72-D39C-4D75-9093-6F5CC15848E4"), ComImport]
     public interface ISceneEditorCOMVisualization
     {
         /// <summary>
@@ -849,7 +912,7 @@ namespace torneTec.MotionDeskDefinitionsLib
     /// <summary>
     /// Interface for Scene Editor Visualization
     /// </summary>
-    [TypeIdentifier, ComImport, Guid("87EC00E5-74E5-4950-962F-5B238B655231"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    [ComImport, Guid("87EC00E5-74E5-4950-962F-5B238B655231"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface ISceneEditorVisulization
     {
         /// <summary>
@@ -898,7 +961,7 @@ namespace torneTec.MotionDeskDefinitionsLib
     /// <summary>
     /// Interface between COM Wrapper for Scene Editor And Scene Editor
     /// </summary>
-    [Guid("5B53BD18-610E-48FC-A934-484F6EF0242F"), TypeIdentifier, ComImport]
+    [Guid("5B53BD18-610E-48FC-A934-484F6EF0242F"), ComImport]
     public interface IVisualization_SceneEditor
     {
         /// <summary>
@@ -1119,7 +1182,7 @@ namespace torneTec.XDeskFrameLib2
     /// <summary>
     /// Application property has Components Object in it. Using Components object we will get the Help method of XDeskFramelib2.
     /// </summary>
-    [ComImport, TypeIdentifier, DefaultMember("Components"), Guid("F7C2697E-FA5B-4050-AEDE-C46AD5187F67")]
+    [ComImport, DefaultMember("Components"), Guid("F7C2697E-FA5B-4050-AEDE-C46AD5187F67")]
     public interface _Application
     {
         /// <summary>
@@ -1133,5 +1196,16 @@ namespace torneTec.XDeskFrameLib2
             [return: MarshalAs(UnmanagedType.Interface)]
             get;
         }
+    }
+
+    /// <summary>
+    /// The host's collection of components, indexed by component name.
+    /// </summary>
+    public interface Components
+    {
+        /// <summary>
+        /// Gets the component object registered under the given name.
+        /// </summary>
+        object this[string name] { get; }
     }
 }

@@ -1,12 +1,7 @@
 using System;
 using System.Collections.Generic;
-using torneTec.ModelDesk.Commands;
 using torneTec.AttributeManagement;
-using torneTec.ModelDesk.Util;
-using torneTec.XGrid.Command;
-using torneTec.XGrid;
 using System.Windows.Forms;
-using MotionDeskLibraryBrowser;
 
 namespace torneTec.MotionDesk.SceneEditor
 {

@@ -6,19 +6,10 @@ using System.Resources;
 using torneTec.LibraryBrowser;
 using torneTec.MotionDesk.SceneEditor;
 using System.Runtime.InteropServices;
-using TranslucentExplorerBar;
 using torneTec.XDeskFrameLib2;
-using torneTec.MotionDesk.SceneEditor.XFormControls;
 using torneTec.Common.ServiceProvider;
-using torneTec.Common.MessageHandling;
-using torneTec.Attributes;
-using torneTec.Common.UI.MessageView;
 using torneTec.AttributeManagement;
-using torneTec.DataTypes.XGrid;
 using torneTec.MotionDesk.SceneEditor.Resource;
-using torneTec.Common.MsgWrapper;
-using torneTec.LibConfigProviderInterface;
-using torneTec.MotionDesk.SceneEditor.BackEndRequester;
 
 namespace torneTec.MotionDesk.SceneEditor.Views
 {
