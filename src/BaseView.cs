@@ -288,18 +288,18 @@ namespace torneTec.MotionDesk.SceneEditor
 
         /// <summary>
         /// Converts a zoom factor from the visualization back to a wheel position. It is the
-        /// inverse of the mapping in ZoomToLevel. Values up to 40 are taken as they are. Above 40,
+        /// inverse of the mapping in ZoomToLevel. Values below 60 are taken as they are. From 60,
         /// position = ln(val - 40) / 0.05, so 82.52 gives about 75 and 188.41 gives about 100.
         /// </summary>
         public void setZoomFactorWheelPosition(float val)
         {
-            if (val > 40)
+            if (val >= 60)
             {
                 float tempVal = (float)(val - 40);
                 tempVal = (float)((Math.Log(tempVal)) / 0.05);
                 val = tempVal;
             }
-            //before 40 case.
+            //before 60 case.
             zoomFactorWheelPosition = val;
         }
 
