@@ -30,6 +30,12 @@ namespace torneTec.MotionDesk.SceneEditor.Tests
         protected EditorHost()
         {
             Console.SetOut(output);
+            // The editor's history, clipboard and mode are static; a test starts without those
+            // of the one before.
+            UndoRedo.stckUndoCommands.Clear();
+            UndoRedo.stckRedoCommands.Clear();
+            SceneEditor.mCopyObjectsList.Clear();
+            SceneEditor.operationMode = OperationModes.Selection;
             torneTec.Common.ServiceProvider.ServiceProvider serviceProvider = new torneTec.Common.ServiceProvider.ServiceProvider();
             serviceProvider.RegisterService(attMgr, typeof(IAttributeManager).GUID);
             serviceProvider.RegisterService(library, typeof(ILibraryBrowserSettings).GUID);
