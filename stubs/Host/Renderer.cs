@@ -16,7 +16,7 @@ namespace torneTec.MotionDeskDefinitionsLib
         /// <summary>
         /// How far from an object's position, in pixels, a point still hits it.
         /// </summary>
-        public const int HitDistance = 10;
+        private const int HitDistance = 10;
 
         public readonly List<string> Calls = new List<string>();
         public int SceneLoaded = 1;

@@ -84,7 +84,7 @@ namespace torneTec.AttributeManagement
         /// <summary>
         /// Reads a set written by GetAsXmlFragment into a new, detached set.
         /// </summary>
-        public static AttributeSet FromXmlFragment(string fragment)
+        internal static AttributeSet FromXmlFragment(string fragment)
         {
             AttributeSet set = new AttributeSet();
             foreach (XElement element in XElement.Parse(fragment).Elements("attribute"))
