@@ -5,7 +5,6 @@ using torneTec.AttributeManagement;
 using torneTec.LibraryBrowser;
 using torneTec.MotionDeskDefinitionsLib;
 using torneTec.Visualization.PropertyGrid;
-using torneTec.MotionDesk.SceneEditor;
 
 namespace torneTec.MotionDesk.SceneEditorHost
 {
