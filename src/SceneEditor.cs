@@ -535,6 +535,12 @@ namespace torneTec.MotionDesk.SceneEditor
             else
             {
                 mSelectedObjectsList.Remove(objectId);
+                // The renderer deselects only all at once, so its selection is rebuilt from the list.
+                comVisualizationSceneEditor.ClearSelected();
+                foreach (string selectedObjectId in mSelectedObjectsList)
+                {
+                    comVisualizationSceneEditor.AddSelectedObject(selectedObjectId);
+                }
             }
             if (mSelectedObjectsList.Count > 0)
             {

@@ -77,14 +77,24 @@ namespace torneTec.MotionDesk.SceneEditor.Tests
         public void NavigatorSelection_AddsAndRemoves_ClearSelectionEmptiesIt()
         {
             string a = AddObject(50, 50);
+            string b = AddObject(150, 50);
+            editor.OperationMode = OperationModes.Translation;
 
             editor.SceneNavigatorSelected(a, 1);
             Assert.True(editor.IsObjectSelected(a));
             Assert.Contains("AddSelectedObject(" + a + ")", renderer.Calls);
             Assert.Equal(1, Toolbar.CutCopyState);
 
+            editor.SceneNavigatorSelected(b, 1);
             editor.SceneNavigatorSelected(a, 0);
             Assert.False(editor.IsObjectSelected(a));
+            // The renderer deselects it too: a press on it starts no manipulator drag, one on b does.
+            Press(view2D, 50, 50);
+            Assert.Empty(Calls("LButtonDown"));
+            Press(view2D, 150, 50);
+            Assert.Single(Calls("LButtonDown"));
+
+            editor.SceneNavigatorSelected(b, 0);
             Assert.Equal(0, Toolbar.CutCopyState);
 
             editor.SceneNavigatorSelected(a, 1);
