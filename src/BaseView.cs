@@ -387,10 +387,6 @@ namespace torneTec.MotionDesk.SceneEditor
                 int copiedAttrsLength = copiedAttrs.Length;
                 int pastedAttrsLength = pastedAttrs.Length;
 
-                if (copiedAttrsLength > pastedAttrsLength)
-                {
-                    copiedAttrsLength = copiedAttrsLength - 1;
-                }
                 //copy op attributes
                 for (int i = 0; i < copiedAttrsLength; i++)
                 {

@@ -414,14 +414,6 @@ namespace torneTec.MotionDesk.SceneEditor
                 // value.
                 int Count_New = ArrayElementAttributesNew.Length;
 
-                // When the copied set has more attributes, its last one is skipped; for example,
-                // with 8 copied and 7 new, only the first 7 copied attributes are matched.
-                if (Count_Copied > Count_New)
-                {
-                    // This skips only the final entry, whatever its name.
-                    Count_Copied = Count_Copied - 1;
-                }
-
                 //Iterate through the loop for updating attribute values one by one.
                 for (int k = 0; k < Count_Copied; k++)
                 {
