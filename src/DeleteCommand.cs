@@ -37,32 +37,33 @@ namespace torneTec.MotionDesk.SceneEditor
 
         public void Execute()
         {
-            try
+            foreach (KeyValuePair<AttributeSet, int> kvp in dicCommandAttributeSet)
             {
-                foreach (KeyValuePair<AttributeSet, int> kvp in dicCommandAttributeSet)
+                // Each set is deleted on its own, so one that fails does not stop the rest.
+                try
                 {
                     UndoRedo.DeletingObjectWhenUndoRedoOperation(kvp.Key);
                 }
-            }
-            catch (Exception ex)
-            {
+                catch (Exception ex)
+                {
+                }
             }
         }
 
         public void UnExecute()
         {
-            try
-            {   
-                // Reinsertion needs the attribute manager obtained at construction; an exception
-                // in any one set stops the remaining sets from being restored.
-                foreach (KeyValuePair<AttributeSet, int> kvp in dicCommandAttributeSet)
+            foreach (KeyValuePair<AttributeSet, int> kvp in dicCommandAttributeSet)
+            {
+                // Reinsertion needs the attribute manager obtained at construction; each set is
+                // reinserted on its own, so one that fails does not stop the rest.
+                try
                 {
                     UndoRedo.InsertingObjectWhenUndoRedoOperation(kvp.Key, attMgr);
                 }
+                catch (Exception ex)
+                {
+                }
             }
-            catch (Exception ex)
-            {
-            }            
         }
 
         /// <summary>

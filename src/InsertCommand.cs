@@ -41,31 +41,31 @@ namespace torneTec.MotionDesk.SceneEditor
 
         public void Execute()
         {
-            try
+            foreach (KeyValuePair<AttributeSet, int> kvp in dicCommandAttributeSet)
             {
-                // Each set in the dictionary is reinserted independently; an exception ends the
-                // loop, so sets after the failing one are skipped without notice.
-                foreach (KeyValuePair<AttributeSet, int> kvp in dicCommandAttributeSet)
+                // Each set is reinserted on its own, so one that fails does not stop the rest.
+                try
                 {
                     UndoRedo.InsertingObjectWhenUndoRedoOperation(kvp.Key, attMgr);
                 }
-            }
-            catch (Exception ex)
-            {
+                catch (Exception ex)
+                {
+                }
             }
         }
 
         public void UnExecute()
         {
-            try
+            foreach (KeyValuePair<AttributeSet, int> kvp in dicCommandAttributeSet)
             {
-                foreach (KeyValuePair<AttributeSet, int> kvp in dicCommandAttributeSet)
+                // Each set is deleted on its own, so one that fails does not stop the rest.
+                try
                 {
                     UndoRedo.DeletingObjectWhenUndoRedoOperation(kvp.Key);
                 }
-            }
-            catch (Exception ex)
-            {
+                catch (Exception ex)
+                {
+                }
             }
         }
 

@@ -67,13 +67,14 @@ namespace torneTec.MotionDesk.SceneEditor
         /// </summary>
         private void UpdateWhenUnExecute()
         {
-            try
+            int iCount = dicCommandAttributeSet.Count;
+            int iIndex = 1;
+            foreach (KeyValuePair<AttributeSet, int> kvp in dicCommandAttributeSet)
             {
-                int iCount = dicCommandAttributeSet.Count;
-                int iIndex = 1;
-                foreach (KeyValuePair<AttributeSet, int> kvp in dicCommandAttributeSet)
+                if (iIndex <= iCount / 2)
                 {
-                    if (iIndex <= iCount / 2)
+                    // Each entry is applied on its own, so one that fails does not stop the rest.
+                    try
                     {
                         // Each stored set is matched to the live object through its internal_id,
                         // which must be present and be a string.
@@ -84,12 +85,12 @@ namespace torneTec.MotionDesk.SceneEditor
 
                         UndoRedo.UpdateObject(kvp.Key, asNew);
                     }
-                    iIndex++;
+                    catch (Exception ex)
+                    {
+                    }
                 }
+                iIndex++;
             }
-            catch (Exception ex)
-            {
-            } 
         }
 
         /// <summary>
@@ -98,26 +99,27 @@ namespace torneTec.MotionDesk.SceneEditor
         /// </summary>
         private void UpdateWhenExecute()
         {
-            try
+            int iCount = dicCommandAttributeSet.Count;
+            int iIndex = 1;
+            foreach (KeyValuePair<AttributeSet, int> kvp in dicCommandAttributeSet)
             {
-                int iCount = dicCommandAttributeSet.Count;
-                int iIndex = 1;
-                foreach (KeyValuePair<AttributeSet, int> kvp in dicCommandAttributeSet)
+                // Integer division splits the halves; with a single entry iCount / 2 is 0, so
+                // redo applies it and undo applies nothing.
+                if (iIndex > iCount / 2)
                 {
-                    // Integer division splits the halves; with a single entry iCount / 2 is 0, so
-                    // redo applies it and undo applies nothing.
-                    if (iIndex > iCount / 2)
+                    // Each entry is applied on its own, so one that fails does not stop the rest.
+                    try
                     {
                         string strInternalID = (string)kvp.Key.GetAttribute("internal_id").Value;
                         AttributeSet asNew = attMgr.GetAttributeSet(strInternalID) as AttributeSet;
 
                         UndoRedo.UpdateObject(kvp.Key, asNew);
                     }
-                    iIndex++;
+                    catch (Exception ex)
+                    {
+                    }
                 }
-            }
-            catch (Exception ex)
-            {
+                iIndex++;
             }
         }
     }
