@@ -492,12 +492,20 @@ namespace torneTec.MotionDesk.SceneEditor
                     //Updating commands are ReArranged in order to perform Undo Operation
                     Stack<ICommand> stckTempUndoCommands = new Stack<ICommand>();
 
-                    //Rearranging the Command Order in Undo stack
-                    for (int i = 9; i >= 0; i--)
+                    // Only whole groups are kept, so no group is cut in two: from the top, each
+                    // group is as many commands as its top command's level.
+                    int keptCommands = 0;
+                    while (keptCommands + stckUndoCommands.ElementAt(keptCommands).GetLevel() <= 10)
                     {
-                        // ElementAt(0) is the top of the stack, so pushing indexes 9 down to 0
-                        // rebuilds the stack with the 10 newest commands in their original order,
-                        // and the oldest ones are dropped.
+                        keptCommands = keptCommands + stckUndoCommands.ElementAt(keptCommands).GetLevel();
+                    }
+
+                    //Rearranging the Command Order in Undo stack
+                    for (int i = keptCommands - 1; i >= 0; i--)
+                    {
+                        // ElementAt(0) is the top of the stack, so pushing the kept indexes down
+                        // to 0 rebuilds the stack with the newest commands in their original
+                        // order, and the oldest ones are dropped.
                         stckTempUndoCommands.Push(((ICommand)stckUndoCommands.ElementAt(i)));
                     }
 
