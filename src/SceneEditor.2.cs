@@ -626,6 +626,8 @@ namespace torneTec.MotionDesk.SceneEditor
 
             // The static COM editor field must have been set before any undo or redo is run.
             SceneEditor.stcomVisualizationSceneEditor.DeleteObject(objectId);
+            // As after any other delete, the id leaves the clipboard, so a paste never reads it.
+            SceneEditor.mCopyObjectsList.Remove(objectId);
         }
         #endregion
 
