@@ -62,10 +62,6 @@ namespace torneTec.MotionDesk.SceneEditor.Views
             {
                 //Initialise Method for Initialising the 2D Visulisation Window
                 InitializeComponent();
-                // The service lookups come after InitializeComponent, so the event handlers are
-                // wired even when a lookup throws.
-                attMgr = serviceProvider.GetService(typeof(IAttributeManager).GUID) as IAttributeManager;
-                iLibraryBrowser = serviceProvider.GetService(typeof(ILibraryBrowserSettings).GUID) as ILibraryBrowserSettings;
 
                 // A null application leaves applicationValue null, and help requests then do
                 // nothing.
@@ -74,6 +70,11 @@ namespace torneTec.MotionDesk.SceneEditor.Views
                     //Copy the reference of XDeskFrameLib2._Application to the local Variable
                     applicationValue = application;
                 }
+
+                // The service lookups come after InitializeComponent and the application, so the
+                // event handlers are wired and help is shown even when a lookup throws.
+                attMgr = serviceProvider.GetService(typeof(IAttributeManager).GUID) as IAttributeManager;
+                iLibraryBrowser = serviceProvider.GetService(typeof(ILibraryBrowserSettings).GUID) as ILibraryBrowserSettings;
             }
             catch (Exception)
             {
@@ -338,7 +339,10 @@ namespace torneTec.MotionDesk.SceneEditor.Views
             }
             catch (Exception)
             {
-                //Exceptions are ignored
+                // A renderer or undo call that throws above still ends the drag.
+                leftMouseMove = false;
+                leftMouseButtonPressed = false;
+                flgMouseMove = 0;
             }
         }
 

@@ -39,12 +39,12 @@ namespace torneTec.MotionDesk.SceneEditor.Views
             try
             {
                 InitializeComponent();
-                attMgr = serviceProvider.GetService(typeof(torneTec.AttributeManagement.IAttributeManager).GUID) as torneTec.AttributeManagement.IAttributeManager;
-                iLibraryBrowser = serviceProvider.GetService(typeof(ILibraryBrowserSettings).GUID) as ILibraryBrowserSettings;
                 if (application != null)
                 {
                     applicationValue = application;
                 }
+                attMgr = serviceProvider.GetService(typeof(torneTec.AttributeManagement.IAttributeManager).GUID) as torneTec.AttributeManagement.IAttributeManager;
+                iLibraryBrowser = serviceProvider.GetService(typeof(ILibraryBrowserSettings).GUID) as ILibraryBrowserSettings;
             }
             catch (Exception)
             {
@@ -187,6 +187,10 @@ namespace torneTec.MotionDesk.SceneEditor.Views
             }
             catch (Exception)
             {
+                // A renderer or undo call that throws above still ends the drag.
+                leftMouseButtonPressed = false;
+                leftMouseMove = false;
+                flgMouseMove = (int)MouseMoveStatus.False;
             }
         }
 
