@@ -464,7 +464,7 @@ namespace torneTec.MotionDesk.SceneEditor
                     sceneEditorCOM.SetCutCopyState(0);
                 }
 
-                if (result == -1)
+                if (result == (int)SelectableSceneObjectType.Nulltype)
                 {
                     sceneEditorMain.ClearPropertyGrid();
                 }
@@ -790,7 +790,7 @@ namespace torneTec.MotionDesk.SceneEditor
                 case Keys.Escape:
                     // Escape clears the transform manipulator directly, without changing
                     // operationMode.
-                    this.comVisualizationSceneEditor.SetXformManipulator(0);
+                    this.comVisualizationSceneEditor.SetXformManipulator((int)OperationModes.Selection);
                     break;
                 case Keys.X | Keys.Control:
                     this.controlKeyDown = false;
@@ -879,7 +879,7 @@ namespace torneTec.MotionDesk.SceneEditor
                                 // Y is flipped against the panel height for the rotate call.
                                 this.comVisualizationSceneEditor.CameraManipulatorRotate(xlocation, this.Height - ylocation, diffx, diffy);
                                 break;
-                            case 5:
+                            case (int)SelectableSceneObjectType.Node:
                                 // Uses the updated coordinates, which now equal the new location.
                                 this.comVisualizationSceneEditor.XFormManipulatorMove(view3d, mouseXCoordinate, mouseYCoordinate);
                                 break;
@@ -1044,7 +1044,7 @@ namespace torneTec.MotionDesk.SceneEditor
                         MnuDelete.Enabled = false;
                         MnuPaste.Enabled = false;
                     }
-                    if (SceneEditor.editModeEnabled && view3d == 0)
+                    if (SceneEditor.editModeEnabled && view3d == (int)ViewName.View2D)
                     {
                         MnuZoom.Enabled = true;
                     }
@@ -1092,7 +1092,7 @@ namespace torneTec.MotionDesk.SceneEditor
                         this.comVisualizationSceneEditor.QueryObject(view3d, mouseXCoordinate, mouseYCoordinate, ref type, ref objId);
                         clickedObjectId = objId;
 
-                        if (type == 5)
+                        if (type == (int)SelectableSceneObjectType.Node)
                         {
                             this.comVisualizationSceneEditor.LButtonDown(view3d, e.X, e.Y);
                             // A new dictionary for each press, so the snapshot holds only this

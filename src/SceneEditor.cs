@@ -143,7 +143,7 @@ namespace torneTec.MotionDesk.SceneEditor
                         m3DView.Size = new System.Drawing.Size(width, height);
                         // Throws if SetSceneEditorInterface has not been called yet; the catch
                         // below then ignores the whole resize.
-                        comVisualizationSceneEditor.ResizeView(1, width, height);
+                        comVisualizationSceneEditor.ResizeView((int)ViewName.View3D, width, height);
                     
                 }
             }
@@ -173,7 +173,7 @@ namespace torneTec.MotionDesk.SceneEditor
                 {
                     
                         m2DView.Size = new System.Drawing.Size(width, height);
-                        comVisualizationSceneEditor.ResizeView(0, width, height);
+                        comVisualizationSceneEditor.ResizeView((int)ViewName.View2D, width, height);
                     
                 }
             }
@@ -288,12 +288,12 @@ namespace torneTec.MotionDesk.SceneEditor
                         // OperationMode stays in step with what the renderer shows.
                         if (operationMode != OperationModes.Translation)
                         {
-                            comVisualizationSceneEditor.SetXformManipulator(1);
+                            comVisualizationSceneEditor.SetXformManipulator((int)OperationModes.Translation);
                             operationMode = OperationModes.Translation;    
                         }
                         else
                         {
-                            comVisualizationSceneEditor.SetXformManipulator(0);
+                            comVisualizationSceneEditor.SetXformManipulator((int)OperationModes.Selection);
                             operationMode = OperationModes.Selection;    
                         }
                         
@@ -301,24 +301,24 @@ namespace torneTec.MotionDesk.SceneEditor
                     case ToolID.Rotate:
                         if (operationMode != OperationModes.Rotation)
                         {
-                            comVisualizationSceneEditor.SetXformManipulator(2);
+                            comVisualizationSceneEditor.SetXformManipulator((int)OperationModes.Rotation);
                             operationMode = OperationModes.Rotation; 
                         }
                         else
                         {
-                            comVisualizationSceneEditor.SetXformManipulator(0);
+                            comVisualizationSceneEditor.SetXformManipulator((int)OperationModes.Selection);
                             operationMode = OperationModes.Selection; 
                         }
                         break;
                     case ToolID.Scale:
                         if(operationMode != OperationModes.Scaling)
                         {
-                            comVisualizationSceneEditor.SetXformManipulator(3);
+                            comVisualizationSceneEditor.SetXformManipulator((int)OperationModes.Scaling);
                             operationMode = OperationModes.Scaling;        
                         }
                         else
                         {
-                            comVisualizationSceneEditor.SetXformManipulator(0);
+                            comVisualizationSceneEditor.SetXformManipulator((int)OperationModes.Selection);
                             operationMode = OperationModes.Selection; 
                         }
                         
@@ -353,7 +353,7 @@ namespace torneTec.MotionDesk.SceneEditor
 
                     
                     default :
-                        comVisualizationSceneEditor.SetXformManipulator(0);
+                        comVisualizationSceneEditor.SetXformManipulator((int)OperationModes.Selection);
                         operationMode = OperationModes.Selection; 
                         break;
                 }
@@ -383,7 +383,7 @@ namespace torneTec.MotionDesk.SceneEditor
                         break;
                    
                 }
-                comVisualizationSceneEditor.SetXformManipulator(0);
+                comVisualizationSceneEditor.SetXformManipulator((int)OperationModes.Selection);
                 operationMode = OperationModes.Selection;
             }
             catch (Exception)
@@ -434,7 +434,7 @@ namespace torneTec.MotionDesk.SceneEditor
                 else
                 {
                     // Clear the selected objects
-                    comVisualizationSceneEditor.SetXformManipulator(0);
+                    comVisualizationSceneEditor.SetXformManipulator((int)OperationModes.Selection);
                     operationMode = OperationModes.Selection;
                     comVisualizationSceneEditor.ClearSelected();
                     mSelectedObjectsList.Clear();

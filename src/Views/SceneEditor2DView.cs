@@ -216,7 +216,7 @@ namespace torneTec.MotionDesk.SceneEditor.Views
         {
             // The 0 tells the shared BaseView logic that the event comes from the 2D view rather
             // than the 3D view.
-            this.MouseClickOperation(clickEvnt, 0);
+            this.MouseClickOperation(clickEvnt, (int)ViewName.View2D);
         }
 
         /// <summary>
@@ -261,7 +261,7 @@ namespace torneTec.MotionDesk.SceneEditor.Views
         {
             // The view index 0 marks the 2D view, the same as in the other handlers that forward
             // to BaseView.
-            this.MouseDownOperation(mouseEvnt, 0);
+            this.MouseDownOperation(mouseEvnt, (int)ViewName.View2D);
         }
 
         /// <summary>
@@ -295,11 +295,11 @@ namespace torneTec.MotionDesk.SceneEditor.Views
                     else if (e.Button == MouseButtons.Left)
                     {
                         //Check Object type is transformation manipulater object
-                        if (clickedObjectType == 5)
+                        if (clickedObjectType == (int)SelectableSceneObjectType.Node)
                         {
                             // The view3d argument 0 sends the release to the 2D view;
                             // clickedObjectType 5 means the transform manipulator was hit.
-                            comVisualizationSceneEditor.LButtonUp(0, e.X, e.Y);
+                            comVisualizationSceneEditor.LButtonUp((int)ViewName.View2D, e.X, e.Y);
                             // An update entry goes on the undo stack only if the mouse moved while
                             // the manipulator was held, so a plain click on it adds nothing to the
                             // history.
@@ -309,8 +309,8 @@ namespace torneTec.MotionDesk.SceneEditor.Views
 
                         //check objects other than transformation objects, camera objects and empty objects to get singleselected
                         //or check if mouse is not moving then acquire object type
-                        if ((clickedObjectType != 3 && clickedObjectType != 4 && clickedObjectType != 5
-                            && clickedObjectType != -1 && flgMouseMove != 1) || (flgMouseMove == 0))
+                        if ((clickedObjectType != 3 && clickedObjectType != 4 && clickedObjectType != (int)SelectableSceneObjectType.Node
+                            && clickedObjectType != (int)SelectableSceneObjectType.Nulltype && flgMouseMove != 1) || (flgMouseMove == 0))
                         {
                             //Clear the selectedObjectsList List
                             this.selectedObjectsList.Clear();
@@ -379,7 +379,7 @@ namespace torneTec.MotionDesk.SceneEditor.Views
 
                     }
                     //Call Edit Operation by passing the keyEvnt and enum value 0 which represents the 2DView Window
-                    this.EditOperationThroughShortCutKey(keyEvnt, 0);
+                    this.EditOperationThroughShortCutKey(keyEvnt, (int)ViewName.View2D);
                 }
             }
             catch (Exception)
@@ -499,7 +499,7 @@ namespace torneTec.MotionDesk.SceneEditor.Views
         {
             // Only a List<String> payload is passed on; any other drag data reaches
             // DragAndDropObject as null, because of the "as" cast.
-            this.DragAndDropObject(e.Data.GetData(typeof(List<String>)) as List<String>, 0);
+            this.DragAndDropObject(e.Data.GetData(typeof(List<String>)) as List<String>, (int)ViewName.View2D);
         }
 
         /// <summary>
@@ -521,7 +521,7 @@ namespace torneTec.MotionDesk.SceneEditor.Views
         private void SceneEditor2DView_MouseMove(object sender, MouseEventArgs mouseMoveEvnt)
         {
             //pass the mouse position to the mouse move operation
-            this.MouseMoveOperation(mouseMoveEvnt.Location.X, mouseMoveEvnt.Location.Y, 0);
+            this.MouseMoveOperation(mouseMoveEvnt.Location.X, mouseMoveEvnt.Location.Y, (int)ViewName.View2D);
         }
 
         /// <summary>
@@ -566,7 +566,7 @@ namespace torneTec.MotionDesk.SceneEditor.Views
         private void SceneEditor2DView_Resize(object sender, EventArgs e)
         {
             //Call the ResizeOperation method of BaseView by passing parameter value as 0.
-            this.ResizeOperation(0);
+            this.ResizeOperation((int)ViewName.View2D);
         }
 
         /// <summary>

@@ -325,7 +325,7 @@ namespace torneTec.MotionDesk.SceneEditor.Views
         {
             // 29301 is the help resource id shown for this view; marking the event handled stops
             // it from being passed on to the parent.
-            DisplayHelp(applicationValue, 29301);
+            DisplayHelp(applicationValue, Resource.ResourceIds.SceneEditor3DView);
             hlpevent.Handled = true;
         }
 
