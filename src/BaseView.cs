@@ -295,9 +295,7 @@ namespace torneTec.MotionDesk.SceneEditor
         {
             if (val >= 60)
             {
-                float tempVal = (float)(val - 40);
-                tempVal = (float)((Math.Log(tempVal)) / 0.05);
-                val = tempVal;
+                val = (float)(Math.Log(val - 40) / 0.05);
             }
             //before 60 case.
             zoomFactorWheelPosition = val;
@@ -349,9 +347,7 @@ namespace torneTec.MotionDesk.SceneEditor
         {
             for (int i = 0; i < selectedObjectsList.Count; i++)
             {
-                AttributeSet objectAttributeSet = new AttributeSet();
-
-                objectAttributeSet = attMgr.GetAttributeSet(selectedObjectsList.ElementAt(i).ToString()) as AttributeSet;
+                AttributeSet objectAttributeSet = attMgr.GetAttributeSet(selectedObjectsList.ElementAt(i).ToString()) as AttributeSet;
                 // Builds a detached copy through the XML fragment, so later edits to the live
                 // object do not change the state kept for undo.
                 objectAttributeSet = attMgr.GetAttributeSetFromFragment(objectAttributeSet.GetAsXmlFragment()) as AttributeSet;
@@ -755,9 +751,7 @@ namespace torneTec.MotionDesk.SceneEditor
         {
             try
             {
-                zoomFactorWheelPosition = 100;
-
-                zoomFactorWheelPosition = (float)(zoomFactorWheelPosition * level);
+                zoomFactorWheelPosition = 100 * level;
                 float val = zoomFactorWheelPosition;
                 if (zoomFactorWheelPosition >= 60)
                 {

@@ -507,10 +507,9 @@ namespace torneTec.MotionDesk.SceneEditor
         {
             try
             {
-                System.Predicate<string> pr = null;
                 // Compares against the first matching entry returned by Find, so a null objectId
                 // gives false only if the list holds no null.
-                return (objectId == mSelectedObjectsList.Find(pr = (str) => { return str == objectId; }));
+                return (objectId == mSelectedObjectsList.Find(str => str == objectId));
             }
             catch (Exception)
             {

@@ -458,11 +458,8 @@ namespace torneTec.MotionDesk.SceneEditor
                     // so all entries in one call should carry the same action.
                     ICommand objCommand = null;
 
-                    //Create a temporary key value pair to obtain the operation performed
-                    KeyValuePair<AttributeSet, int> keyValuePair = dicAttributeSet.ElementAt(0);
-
                     //Get the operation performed
-                    var revertStatus = keyValuePair.Value;
+                    var revertStatus = dicAttributeSet.ElementAt(0).Value;
 
                     //Create the command matching the operation performed
                     if (revertStatus.Equals(Convert.ToInt32(Action.Insert)))
@@ -470,12 +467,12 @@ namespace torneTec.MotionDesk.SceneEditor
                         //Create UndoRedoCommand instance for inserting the object.
                         objCommand = new InsertCommand(dicAttributeSet, undoLevel);
                     }
-                    else if (dicAttributeSet.ElementAt(0).Value.Equals(Convert.ToInt32(Action.Delete)))
+                    else if (revertStatus.Equals(Convert.ToInt32(Action.Delete)))
                     {
                         //Create UndoRedoCommand instance for deleting the object.
                         objCommand = new DeleteCommand(dicAttributeSet, undoLevel);
                     }
-                    else if (dicAttributeSet.ElementAt(0).Value.Equals(Convert.ToInt32(Action.Update)))
+                    else if (revertStatus.Equals(Convert.ToInt32(Action.Update)))
                     {
                         //Create UndoRedoCommand instance for updating the object
                         objCommand = new UpdateCommand(dicAttributeSet, undoLevel);
@@ -506,7 +503,7 @@ namespace torneTec.MotionDesk.SceneEditor
                         // ElementAt(0) is the top of the stack, so pushing the kept indexes down
                         // to 0 rebuilds the stack with the newest commands in their original
                         // order, and the oldest ones are dropped.
-                        stckTempUndoCommands.Push(((ICommand)stckUndoCommands.ElementAt(i)));
+                        stckTempUndoCommands.Push(stckUndoCommands.ElementAt(i));
                     }
 
                     //Clearing the Undo Stack Values
