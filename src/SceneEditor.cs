@@ -585,7 +585,7 @@ namespace torneTec.MotionDesk.SceneEditor
             {
                 mSelectedObjectsList.Clear();
 
-                // Clears the selection at the sea engine
+                // Clears the selection at the renderer
                 comVisualizationSceneEditor.ClearSelected();
                 sceneEditorCOM.SetCutCopyState(0);
             }

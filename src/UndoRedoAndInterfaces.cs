@@ -459,20 +459,20 @@ namespace torneTec.MotionDesk.SceneEditor
                     ICommand objCommand = null;
 
                     //Get the operation performed
-                    var revertStatus = dicAttributeSet.ElementAt(0).Value;
+                    var operationPerformed = dicAttributeSet.ElementAt(0).Value;
 
                     //Create the command matching the operation performed
-                    if (revertStatus.Equals(Convert.ToInt32(Action.Insert)))
+                    if (operationPerformed.Equals(Convert.ToInt32(Action.Insert)))
                     {
                         //Create UndoRedoCommand instance for inserting the object.
                         objCommand = new InsertCommand(dicAttributeSet, undoLevel);
                     }
-                    else if (revertStatus.Equals(Convert.ToInt32(Action.Delete)))
+                    else if (operationPerformed.Equals(Convert.ToInt32(Action.Delete)))
                     {
                         //Create UndoRedoCommand instance for deleting the object.
                         objCommand = new DeleteCommand(dicAttributeSet, undoLevel);
                     }
-                    else if (revertStatus.Equals(Convert.ToInt32(Action.Update)))
+                    else if (operationPerformed.Equals(Convert.ToInt32(Action.Update)))
                     {
                         //Create UndoRedoCommand instance for updating the object
                         objCommand = new UpdateCommand(dicAttributeSet, undoLevel);

@@ -85,10 +85,10 @@ namespace torneTec.MotionDesk.SceneEditor.Views
         {
             if (application != null)
             {
-                torneTec.MotionDeskDefinitionsLib.IDisplayHelp setup = application.Components["SceneEditorCOM"] as torneTec.MotionDeskDefinitionsLib.IDisplayHelp;
-                if (setup != null)
+                torneTec.MotionDeskDefinitionsLib.IDisplayHelp comHelp = application.Components["SceneEditorCOM"] as torneTec.MotionDeskDefinitionsLib.IDisplayHelp;
+                if (comHelp != null)
                 {
-                    setup.DisplayHelp(resourceId);
+                    comHelp.DisplayHelp(resourceId);
                 }
             }
         }
